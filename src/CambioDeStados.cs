@@ -82,10 +82,12 @@ public class CambioDeStados : UnityEngine.MonoBehaviour {
 			StadoSAF.active = true;
 		}
 		if (sembra == x) {
-			// The clip is restarted every frame while sembra holds, not once per state entry.
-			audio.Pause();
-			audio.clip = soundSembrar;
-			audio.Play();
+			// The clip is started once per state entry, not every frame while sembra holds.
+			if (audio.clip != soundSembrar) {
+				audio.Pause();
+				audio.clip = soundSembrar;
+				audio.Play();
+			}
 			StadoNac.active = true;
 			StadoFertil.active = false;
 			StadoSAF.active = false;
@@ -95,9 +97,11 @@ public class CambioDeStados : UnityEngine.MonoBehaviour {
 			if (conteoProba >= tiempoCocecha) stop_probabi_ataque();
 		}
 		if (lista == x) {
-			audio.Pause();
-			audio.clip = soundCrecer;
-			audio.Play();
+			if (audio.clip != soundCrecer) {
+				audio.Pause();
+				audio.clip = soundCrecer;
+				audio.Play();
+			}
 			StadoTopoSemN.active = false;
 			STN = false;
 			StadoSemiAtq.active = false;
@@ -133,9 +137,11 @@ public class CambioDeStados : UnityEngine.MonoBehaviour {
 			}
 		}
 		if (PTN == x) {
-			audio.Pause();
-			audio.clip = soundGrito;
-			audio.Play();
+			if (audio.clip != soundGrito) {
+				audio.Pause();
+				audio.clip = soundGrito;
+				audio.Play();
+			}
 			StadoPapaAtq.active = false;
 			StadoTopoPapaN.active = true;
 			conteo_topoKO += UnityEngine.Time.deltaTime;
@@ -147,9 +153,11 @@ public class CambioDeStados : UnityEngine.MonoBehaviour {
 			}
 		}
 		if (STN == x) {
-			audio.Pause();
-			audio.clip = soundGrito;
-			audio.Play();
+			if (audio.clip != soundGrito) {
+				audio.Pause();
+				audio.clip = soundGrito;
+				audio.Play();
+			}
 			StadoSemiAtq.active = false;
 			StadoTopoSemN.active = true;
 			conteo_topoSKO += UnityEngine.Time.deltaTime;
@@ -158,9 +166,11 @@ public class CambioDeStados : UnityEngine.MonoBehaviour {
 			if (conteo_topoSKO >= 1.0F) lista = true;
 		}
 		if (comido == x) {
-			audio.Pause();
-			audio.clip = soundRisa;
-			audio.Play();
+			if (audio.clip != soundRisa) {
+				audio.Pause();
+				audio.clip = soundRisa;
+				audio.Play();
+			}
 			StadoSemiAtq.active = false;
 			StadoPapaAtq.active = false;
 			StadoTopoRie.active = true;
@@ -206,6 +216,7 @@ public class CambioDeStados : UnityEngine.MonoBehaviour {
 				((TiempoyPuntaje) puntaje.GetComponent(typeof(TiempoyPuntaje))).topos = ((TiempoyPuntaje) puntaje.GetComponent(typeof(TiempoyPuntaje))).topos + 1;
 				STN = true;
 				ataqueSemi = false;
+				conteo_ataque = 0;
 			}
 			if (ataquePapa == x) {
 				((TiempoyPuntaje) puntaje.GetComponent(typeof(TiempoyPuntaje))).topos = ((TiempoyPuntaje) puntaje.GetComponent(typeof(TiempoyPuntaje))).topos + 1;

@@ -31,6 +31,9 @@ public class GameTests {
 		Do("tap Parcela1", "wait 0.02");
 		Assert.True(Shown("Parcela1/Nac"));
 		Assert.False(Shown("Parcela1/Fertil"));
+		GameObject.Find("Parcela1").audio.Stop(); // the sowing clip ends, as it does once played through
+		Do("wait 0.02");
+		Assert.Null(Playing("Parcela1"));
 		Do("tap Parcela1", "wait 2"); // a tap on a growing plot does nothing
 		Assert.True(Shown("Parcela1/Lista") ^ Shown("Parcela1/SemiAtq"));
 		Assert.Equal("0", Text("Papitas"));
@@ -54,6 +57,8 @@ public class GameTests {
 		Do("wait 1");
 		Assert.False(Shown("Parcela2/TopoPapaN"));
 		Assert.Equal("1", Text("Papitas"));
+		Do("set Parcela3 fertil false", "set Parcela3 ataqueSemi true", "wait 1", "tap Parcela3", "wait 2.5");
+		Assert.True(Shown("Parcela3/Lista")); // a seed mole's time is not counted into the ready plot's 2 s
 	}
 
 	[Fact]
