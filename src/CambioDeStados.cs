@@ -62,9 +62,8 @@ public class CambioDeStados : UnityEngine.MonoBehaviour {
 		}
 	}
 	public virtual void Update() {
-		const bool x = true;
 		// The else binds to the inner if, so time only accumulates while conteo is set.
-		if (conteo == x) if (tiempo_fertil >= tiempoFertil) {
+		if (conteo) if (tiempo_fertil >= tiempoFertil) {
 			StadoSAF.active = false;
 			StadoFertil.active = true;
 			fertil = true;
@@ -73,15 +72,15 @@ public class CambioDeStados : UnityEngine.MonoBehaviour {
 			tiempo_fertil = 0;
 		}
 		else tiempo_fertil += UnityEngine.Time.deltaTime;
-		if (fertil == x) {
+		if (fertil) {
 			StadoSAF.active = false;
 			StadoFertil.active = true;
 		}
-		if (seca == x) {
+		if (seca) {
 			StadoFertil.active = false;
 			StadoSAF.active = true;
 		}
-		if (sembra == x) {
+		if (sembra) {
 			// The clip is started once per state entry, not every frame while sembra holds.
 			if (audio.clip != soundSembrar) {
 				audio.Pause();
@@ -96,7 +95,7 @@ public class CambioDeStados : UnityEngine.MonoBehaviour {
 			// decided by the roll made in Start.
 			if (conteoProba >= tiempoCocecha) stop_probabi_ataque();
 		}
-		if (lista == x) {
+		if (lista) {
 			if (audio.clip != soundCrecer) {
 				audio.Pause();
 				audio.clip = soundCrecer;
@@ -115,7 +114,7 @@ public class CambioDeStados : UnityEngine.MonoBehaviour {
 				lista = false;
 			}
 		}
-		if (ataqueSemi == x) {
+		if (ataqueSemi) {
 			StadoNac.active = false;
 			StadoSemiAtq.active = true;
 			conteo_ataque += UnityEngine.Time.deltaTime;
@@ -126,7 +125,7 @@ public class CambioDeStados : UnityEngine.MonoBehaviour {
 				ataqueSemi = false;
 			}
 		}
-		if (ataquePapa == x) {
+		if (ataquePapa) {
 			StadoLista.active = false;
 			StadoPapaAtq.active = true;
 			conteo_ataque += UnityEngine.Time.deltaTime;
@@ -136,7 +135,7 @@ public class CambioDeStados : UnityEngine.MonoBehaviour {
 				ataquePapa = false;
 			}
 		}
-		if (PTN == x) {
+		if (PTN) {
 			if (audio.clip != soundGrito) {
 				audio.Pause();
 				audio.clip = soundGrito;
@@ -152,7 +151,7 @@ public class CambioDeStados : UnityEngine.MonoBehaviour {
 				((TiempoyPuntaje) puntaje.GetComponent(typeof(TiempoyPuntaje))).puntaje = ((TiempoyPuntaje) puntaje.GetComponent(typeof(TiempoyPuntaje))).puntaje + 1;
 			}
 		}
-		if (STN == x) {
+		if (STN) {
 			if (audio.clip != soundGrito) {
 				audio.Pause();
 				audio.clip = soundGrito;
@@ -165,7 +164,7 @@ public class CambioDeStados : UnityEngine.MonoBehaviour {
 			// following frame.
 			if (conteo_topoSKO >= 1.0F) lista = true;
 		}
-		if (comido == x) {
+		if (comido) {
 			if (audio.clip != soundRisa) {
 				audio.Pause();
 				audio.clip = soundRisa;
@@ -195,10 +194,9 @@ public class CambioDeStados : UnityEngine.MonoBehaviour {
 		}
 	}
 	public virtual void OnMouseDown() {
-		const bool x = true;
 		// Harvest takes priority over every other tap; otherwise a tap sows a fertile plot or hits
 		// an attacking mole.
-		if (lista == x) {
+		if (lista) {
 			audio.Pause();
 			audio.clip = soundAgarrar;
 			audio.Play();
@@ -208,17 +206,17 @@ public class CambioDeStados : UnityEngine.MonoBehaviour {
 			((TiempoyPuntaje) puntaje.GetComponent(typeof(TiempoyPuntaje))).puntaje = ((TiempoyPuntaje) puntaje.GetComponent(typeof(TiempoyPuntaje))).puntaje + 1;
 		}
 		else {
-			if (fertil == x) {
+			if (fertil) {
 				sembra = true;
 				fertil = false;
 			}
-			if (ataqueSemi == x) {
+			if (ataqueSemi) {
 				((TiempoyPuntaje) puntaje.GetComponent(typeof(TiempoyPuntaje))).topos = ((TiempoyPuntaje) puntaje.GetComponent(typeof(TiempoyPuntaje))).topos + 1;
 				STN = true;
 				ataqueSemi = false;
 				conteo_ataque = 0;
 			}
-			if (ataquePapa == x) {
+			if (ataquePapa) {
 				((TiempoyPuntaje) puntaje.GetComponent(typeof(TiempoyPuntaje))).topos = ((TiempoyPuntaje) puntaje.GetComponent(typeof(TiempoyPuntaje))).topos + 1;
 				PTN = true;
 				ataquePapa = false;

@@ -15,10 +15,9 @@ public class ResetRecord : UnityEngine.MonoBehaviour {
 		UnityEngine.Debug.Log(UnityEngine.PlayerPrefs.GetString("NScore3"));
 	}
 	public virtual void Update() {
-		const bool x = true;
 		// Runs every frame while reset stays true, rewriting all keys each time until the flag is
 		// cleared.
-		if (reset == x) {
+		if (reset) {
 			UnityEngine.PlayerPrefs.SetInt("Score1", 0);
 			UnityEngine.PlayerPrefs.SetInt("Score2", 0);
 			UnityEngine.PlayerPrefs.SetInt("Score3", 0);
