@@ -148,7 +148,7 @@ public class CambioDeStados : UnityEngine.MonoBehaviour {
 			if (conteo_topoKO >= 1.0F) {
 				StadoTopoPapaN.active = false;
 				Start();
-				((TiempoyPuntaje) puntaje.GetComponent(typeof(TiempoyPuntaje))).puntaje = ((TiempoyPuntaje) puntaje.GetComponent(typeof(TiempoyPuntaje))).puntaje + 1;
+				((TiempoyPuntaje) puntaje.GetComponent(typeof(TiempoyPuntaje))).puntaje++;
 			}
 		}
 		if (STN) {
@@ -203,7 +203,7 @@ public class CambioDeStados : UnityEngine.MonoBehaviour {
 			lista = false;
 			StadoLista.active = false;
 			Start();
-			((TiempoyPuntaje) puntaje.GetComponent(typeof(TiempoyPuntaje))).puntaje = ((TiempoyPuntaje) puntaje.GetComponent(typeof(TiempoyPuntaje))).puntaje + 1;
+			((TiempoyPuntaje) puntaje.GetComponent(typeof(TiempoyPuntaje))).puntaje++;
 		}
 		else {
 			if (fertil) {
@@ -211,13 +211,13 @@ public class CambioDeStados : UnityEngine.MonoBehaviour {
 				fertil = false;
 			}
 			if (ataqueSemi) {
-				((TiempoyPuntaje) puntaje.GetComponent(typeof(TiempoyPuntaje))).topos = ((TiempoyPuntaje) puntaje.GetComponent(typeof(TiempoyPuntaje))).topos + 1;
+				((TiempoyPuntaje) puntaje.GetComponent(typeof(TiempoyPuntaje))).topos++;
 				STN = true;
 				ataqueSemi = false;
 				conteo_ataque = 0;
 			}
 			if (ataquePapa) {
-				((TiempoyPuntaje) puntaje.GetComponent(typeof(TiempoyPuntaje))).topos = ((TiempoyPuntaje) puntaje.GetComponent(typeof(TiempoyPuntaje))).topos + 1;
+				((TiempoyPuntaje) puntaje.GetComponent(typeof(TiempoyPuntaje))).topos++;
 				PTN = true;
 				ataquePapa = false;
 			}
