@@ -12,18 +12,13 @@ public class AjustScreen : UnityEngine.MonoBehaviour {
 		// 1920x1080 screen gives x about 1.78.
 		z = UnityEngine.Camera.main.orthographicSize * 0.2F;
 		x = z / UnityEngine.Screen.height * UnityEngine.Screen.width;
-		float y = x;
 		UnityEngine.Vector3 scale = image.transform.localScale;
-		scale.x = y;
-		image.transform.localScale = scale;
-		scale = image.transform.localScale;
+		scale.x = x;
 		scale.z = z;
 		image.transform.localScale = scale;
 		// Centre the image on the camera in x and y, leaving its z unchanged.
 		UnityEngine.Vector3 position = image.transform.position;
 		position.y = UnityEngine.Camera.main.transform.position.y;
-		image.transform.position = position;
-		position = image.transform.position;
 		position.x = UnityEngine.Camera.main.transform.position.x;
 		image.transform.position = position;
 	}
