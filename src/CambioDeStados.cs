@@ -29,7 +29,7 @@ public class CambioDeStados : UnityEngine.MonoBehaviour {
 	public UnityEngine.AudioClip soundAgarrar;
 	public UnityEngine.AudioClip soundCrecer;
 	public UnityEngine.AudioClip soundSembrar;
-	private float valor;
+	private float probabi_fertil;
 	private float tiempo_fertil;
 	private float probabi_ataque;
 	private float conteoProba;
@@ -48,10 +48,10 @@ public class CambioDeStados : UnityEngine.MonoBehaviour {
 		conteo_ataque = 0;
 		conteo_topoKO = 0;
 		conteo_topoSKO = 0;
-		valor = UnityEngine.Random.Range(0F, 1F);
+		probabi_fertil = UnityEngine.Random.Range(0F, 1F);
 		probabi_ataque = UnityEngine.Random.Range(0F, 1F);
 		// Half the plots begin fertile; dry plots count up to tiempoFertil before turning fertile.
-		if (valor >= 0.5F) {
+		if (probabi_fertil >= 0.5F) {
 			fertil = true;
 			StadoSAF.active = false;
 			StadoFertil.active = true;
